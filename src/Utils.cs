@@ -21,13 +21,13 @@ namespace TreeMapDemo
       String searchFolder = ApplicationFolder;
       for (int pass = 0; pass < 6; pass++)
       {
-        String token = Path.Combine(searchFolder, "Data");
-        if (Directory.Exists(token))
+        String candidate = Path.Combine(searchFolder, "Data");
+        if (Directory.Exists(candidate))
         {
-          String token2 = Path.GetFullPath(token);
-          if (File.Exists(Path.Combine(token2, "config.xml")))
+          String fullPath = Path.GetFullPath(candidate);
+          if (File.Exists(Path.Combine(fullPath, "config.xml")))
           {
-            dataFolderName = token2;
+            dataFolderName = fullPath;
             break;
           }
         }
@@ -40,13 +40,13 @@ namespace TreeMapDemo
         searchFolder = ApplicationFolder;
         for (int pass = 0; pass < 6; pass++)
         {
-          String token = Path.Combine(searchFolder, "Demos", "Data");
-          if (Directory.Exists(token))
+          String candidate = Path.Combine(searchFolder, "Demos", "Data");
+          if (Directory.Exists(candidate))
           {
-            String token2 = Path.GetFullPath(token);
-            if (File.Exists(Path.Combine(token2, "config.xml")))
+            String fullPath = Path.GetFullPath(candidate);
+            if (File.Exists(Path.Combine(fullPath, "config.xml")))
             {
-              dataFolderName = token2;
+              dataFolderName = fullPath;
               break;
             }
           }
