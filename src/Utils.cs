@@ -77,11 +77,11 @@ namespace TreeMapDemo
 
         while (!reader.EndOfStream)
         {
-          string[] rows = reader.ReadLine().Split(',');
+          string[] fields = reader.ReadLine().Split(',');
           DataRow dr = d.NewRow();
           for (int i = 0; i < headers.Length; i++)
           {
-            dr[i] = rows[i];
+            dr[i] = fields[i];
           }
           d.Rows.Add(dr);
         }
